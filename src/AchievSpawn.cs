@@ -33,6 +33,8 @@ public class AchievSpawn : MonoBehaviour
 
     public void AchievSpawnFun()
     {
+        // Rows of an earlier opening remove themselves while the flag is set (AchievDestroy).
+        gd.achievDestroy = true;
         GetCount();
         StartCoroutine(AchievSpawnCode());
     }
@@ -67,6 +69,7 @@ public class AchievSpawn : MonoBehaviour
     IEnumerator AchievSpawnCode()
     {
         yield return new WaitForSeconds(0.1f);
+        gd.achievDestroy = false;
         int achievCount = 0;
 
         for(int x = 0; x < gd.achievUnlockedAmount.Count; x++)
