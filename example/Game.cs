@@ -32,7 +32,8 @@ public static class Game
     public static string Click(string target, string method)
     {
         string[] parts = target.Split('#');
-        int n = parts.Length > 1 && int.TryParse(parts[1], out int k) ? k : 1;
+        int n = 1;
+        if (parts.Length > 2 || parts.Length == 2 && !int.TryParse(parts[1], out n)) return "no number after # in " + target;
         GameObject g = Player.Find(parts[0], n);
         if (g == null) return "no active object named " + target;
         Button button = g.GetComponent<Button>();

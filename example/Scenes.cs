@@ -142,7 +142,9 @@ public static class Scenes
             gu.SelLetImages[i] = Picture("Letter" + (i + 1), gu.SelLetterPanelObj, null, 0, 0);
             gu.SelLetBtns[i] = gu.SelLetImages[i].gameObject.AddComponent<Button>();
             gu.SelLetBtns[i].gameObject.AddComponent<AudioSource>();
-            gu.SelLetBtns[i].gameObject.AddComponent<SelectLetterBTN>();
+            SelectLetterBTN letter = gu.SelLetBtns[i].gameObject.AddComponent<SelectLetterBTN>();
+            letter.letterHitPub = letter.transform;
+            letter.letterhitImage = gu.SelLetImages[i];
         }
         gu.coinPart = Particles("MovingCoin", canvas, out gu.movingCoin);
         gu.bronzeStarPart = Particles("MovingBronze", canvas, out gu.movingBronze);

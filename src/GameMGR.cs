@@ -16,8 +16,7 @@ public class GameMGR : MonoBehaviour
     public GameObject AnswerWindow;
     GameObject instantiated;
 
-    // Width taken by one answer slot.
-    public float slotWidth = 70f;
+    private const float SlotWidth = 70f; // width taken by one answer slot
 
     // Start is called before the first frame update
     void Start()
@@ -72,7 +71,7 @@ public class GameMGR : MonoBehaviour
             instantiated = Instantiate(AnswerIcon, new Vector3(0, 0, 0), Quaternion.identity);
             instantiated.transform.SetParent(AnswerWindow.transform);
             instantiated.transform.localScale = new Vector3(1f, 1f, 1f);
-            instantiated.transform.localPosition = new Vector3((place - (rowCount - 1) / 2f) * slotWidth, y, 0);
+            instantiated.transform.localPosition = new Vector3((place - (rowCount - 1) / 2f) * SlotWidth, y, 0);
         }
     }
 }

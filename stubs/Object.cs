@@ -45,7 +45,6 @@ namespace UnityEngine
 
         public Transform transform { get; }
         public GameObject gameObject => this;
-        public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public static GameObject Find(string name) { return Player.Find(name, 1); }
 

@@ -22,7 +22,6 @@ namespace UnityEngine
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     public struct Vector2
@@ -79,7 +78,7 @@ namespace UnityEngine
     // Draws nothing; only whether it emits is kept.
     public class ParticleSystem : Component
     {
-        public bool emitting;
+        internal bool emitting;
 
         public EmissionModule emission => new EmissionModule(this);
 
