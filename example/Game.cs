@@ -92,14 +92,15 @@ public static class Game
     public static Dictionary<Component, string> Screen()
     {
         Dictionary<Component, string> screen = new Dictionary<Component, string>();
-        Dictionary<string, int> seen = new Dictionary<string, int>();
+        Dictionary<string, int> seen = new Dictionary<string, int>(), total = new Dictionary<string, int>();
         List<GameObject> live = new List<GameObject>(Player.Live());
+        foreach (GameObject g in live) total[g.name] = total.GetValueOrDefault(g.name) + 1;
         foreach (GameObject g in live)
         {
-            seen[g.name] = seen.TryGetValue(g.name, out int count) ? count + 1 : 1;
+            seen[g.name] = seen.GetValueOrDefault(g.name) + 1;
             Vector3 at = g.transform.position;
             if (Math.Abs(at.x) >= 1000 || Math.Abs(at.y) >= 1000) continue;
-            string name = g.name + (live.FindAll(o => o.name == g.name).Count > 1 ? "#" + seen[g.name] : "");
+            string name = g.name + (total[g.name] > 1 ? "#" + seen[g.name] : "");
             Text label = g.GetComponent<Text>();
             if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) screen[label] = name + ": " + label.text;
             Image image = g.GetComponent<Image>();
