@@ -39,10 +39,10 @@ public class GoldCoinAnim : MonoBehaviour
         }
         StartCoroutine(FadeUp(coinImage, 0.3f));//start fade up
     }
-    //steps the coin's alpha from 0.45f up to range, then waits a random time and starts a new fade down
+    //steps the coin's alpha from 0.4f back down to range, then waits a random time and starts a new fade down
     IEnumerator FadeUp(Image coinImage, float range)
     {
-        for (float f = 0.45f; f <= range; f += 0.1f)
+        for (float f = 0.4f; f >= range; f -= 0.1f)
         {
             Color c = coinImage.color;
             c.a = f;

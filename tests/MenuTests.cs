@@ -96,7 +96,7 @@ public class MenuTests : Play
     public void CoinGlintAndBankSparkChangeAlpha()
     {
         Image glint = Find("CoinGlint").GetComponent<Image>(), spark = Find("BankSpark").GetComponent<Image>();
-        var glints = new System.Collections.Generic.HashSet<float>();
+        var glints = new System.Collections.Generic.List<float>();
         var sparks = new System.Collections.Generic.HashSet<float>();
         for (int i = 0; i < 200; i++)
         {
@@ -104,8 +104,10 @@ public class MenuTests : Play
             glints.Add(glint.color.a);
             sparks.Add(spark.color.a);
         }
-        Assert.Contains(0.3f, glints);
-        Assert.True(glints.Count > 1);
+        // A glint lifts the alpha above its resting 0.3 and drops it back within half a second.
+        int glint1 = glints.FindIndex(a => a != 0.3f);
+        Assert.InRange(glint1, 1, 150);
+        Assert.Equal(0.3f, glints[glint1 + 5]);
         Assert.Contains(0f, sparks);
         Assert.True(sparks.Count > 5);
     }
