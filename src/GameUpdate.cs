@@ -598,7 +598,9 @@ public class GameUpdate : MonoBehaviour {
 			gd.achievValue[2]+= gd.coinsPossible;
 			gd.IncrementAchiev(gd.googleAchievString[2], gd.coinsPossible);
 			gd.achievValue[30]++;
+			gd.IncrementAchiev(gd.googleAchievString[30], 1);
 			gd.achievValue[31]++;
+			gd.IncrementAchiev(gd.googleAchievString[31], 1);
 			gd.achievValue[32]++;
 			gd.IncrementAchiev(gd.googleAchievString[32], 1);
 			gd.achievValue[33]++;

@@ -87,11 +87,11 @@ public class HintBtn : MonoBehaviour
 
     /// <summary>
     /// Coins are checked and deducted before the reward, and saving comes last so the lower balance
-    /// and hint state are stored together.
+    /// and hint state are stored together. Once the last hint is used, nothing is charged.
     /// </summary>
     public void HintCoinClick()//you pay 10 coins for a hint
     {
-        if (gd.ChaosCoinAmount >= 10)
+        if (gd.ChaosCoinAmount >= 10 && !gd.hintUsed17)
         {
             GetComponent<AudioSource>().PlayOneShot(gd.sfxCoin, gd.audioVolume);
             gd.ChaosCoinAmount -= 10;
@@ -102,7 +102,7 @@ public class HintBtn : MonoBehaviour
         else
         {
             GetComponent<AudioSource>().PlayOneShot(gd.sfxError, gd.audioVolume);
-            //not enough money sound
+            //not enough money or no hint left sound
         }
     }
 
