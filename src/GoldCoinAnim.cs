@@ -22,13 +22,12 @@ public class GoldCoinAnim : MonoBehaviour
     //random wait time from 0.25 to 10.0 seconds
     IEnumerator RandomWait()
     {
-        float rnd = 1;
-        rnd = Random.Range(0.25f, 10.0f);
+        float rnd = Random.Range(0.25f, 10.0f);
         yield return new WaitForSeconds(rnd);
-        StartCoroutine(FadeDown(coinImage, 0.45f));//fade down after random wait time
+        StartCoroutine(FadeUp(coinImage, 0.45f));//fade up after random wait time
     }
     //steps the coin's alpha from 0.3f up to range
-    IEnumerator FadeDown(Image coinImage, float range)
+    IEnumerator FadeUp(Image coinImage, float range)
     {
         for (float f = 0.3f; f <= range; f += 0.1f)
         {
@@ -37,10 +36,10 @@ public class GoldCoinAnim : MonoBehaviour
             coinImage.color = c;
             yield return new WaitForSeconds(0.1f);
         }
-        StartCoroutine(FadeUp(coinImage, 0.3f));//start fade up
+        StartCoroutine(FadeDown(coinImage, 0.3f));//start fade down
     }
-    //steps the coin's alpha from 0.4f back down to range, then waits a random time and starts a new fade down
-    IEnumerator FadeUp(Image coinImage, float range)
+    //steps the coin's alpha from 0.4f back down to range, then waits a random time and starts a new fade up
+    IEnumerator FadeDown(Image coinImage, float range)
     {
         for (float f = 0.4f; f >= range; f -= 0.1f)
         {
@@ -50,11 +49,10 @@ public class GoldCoinAnim : MonoBehaviour
             yield return new WaitForSeconds(0.1f);
         }
 
-        float rnd = 1;
-        rnd = Random.Range(1.0f, 8.0f);
+        float rnd = Random.Range(1.0f, 8.0f);
         yield return new WaitForSeconds(rnd);
 
-        StartCoroutine(FadeDown(coinImage, 0.45f));
+        StartCoroutine(FadeUp(coinImage, 0.45f));
     }
 
 
