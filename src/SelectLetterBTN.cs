@@ -275,7 +275,7 @@ public class SelectLetterBTN : MonoBehaviour {
 
 		// hintDone1 makes the letter-dimming hint run once per button rather than every frame.
 		if (gd.hintUsed1 && ! hintDone1) {
-			FristHint();
+			FirstHint();
 		}
 
 		// The placing hint is a chain: step n only starts once step n-1 has set Done(n-1), and
@@ -862,7 +862,7 @@ public class SelectLetterBTN : MonoBehaviour {
 	/// Greys this button, then lights it again only if its letter appears in the answer. The answer
 	/// is upper-cased, so whichLetter must be upper-case to ever match.
 	/// </summary>
-	public void FristHint() {
+	public void FirstHint() {
 		tempImage = this.gameObject.GetComponent<Image>(); 
 		tempImage.color = gd.OnColor;
 		tempButton = this.gameObject.GetComponent<Button>();
