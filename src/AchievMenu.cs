@@ -37,7 +37,7 @@ public class AchievMenu : MonoBehaviour
     void Update()
     {
         // Refreshed every frame, so points earned elsewhere show up without reopening the menu.
-        pointsEarned.text = gd.achievearnedValue + " / " + gd.achievTotalValue;
+        pointsEarned.text = gd.achievEarnedValue + " / " + gd.achievTotalValue;
     }
 
     public void CalcStars()

@@ -254,7 +254,7 @@ public class GameData : MonoBehaviour
     public bool[] AchievShown = new bool[35];
     public int[] achievValue = new int[35];
     public float[] achievSliderValue = new float[35];
-    public int achievearnedValue;
+    public int achievEarnedValue;
     public int achievTotalValue;
     public bool achievDestroy;
     public List<int> achievUnlockedAmount = new List<int>();
@@ -369,14 +369,14 @@ public class GameData : MonoBehaviour
     void Update()
     {
         // Achievement points and progress, read by AchievMenu and AchievSpawn.
-        achievearnedValue = 0;
+        achievEarnedValue = 0;
         achievTotalValue = 0;
         for (int i = 0; i < achievWorth.Length; i++)
         {
             achievTotalValue += achievWorth[i];
             if (AchievComplete[i])
             {
-                achievearnedValue += achievWorth[i];
+                achievEarnedValue += achievWorth[i];
             }
             achievSliderValue[i] = (float)achievValue[i] / achievMaxValue[i];
         }

@@ -21,7 +21,7 @@ public class AchievementTests : Play
         Wait(1f);
         Assert.Equal("2 / 20", TextOf("PicCount"));
         Assert.Single(Player.Played, p => p == "sound AchievPopUp camera");
-        Assert.Equal(5, gd.achievearnedValue);
+        Assert.Equal(5, gd.achievEarnedValue);
     }
 
     [Fact]
